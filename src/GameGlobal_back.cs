@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Empty and referenced nowhere shown.
+/// </summary>
+public class GameGlobal_back{
+	
+}
