@@ -3,7 +3,7 @@ using UnityEngine;
 /// <summary>
 /// Counters kept in PlayerPrefs, and the switches between scenes.
 /// </summary>
-public static class GlobalController {
+static public class GlobalController {
 	private const string PREF_TURN_COUNT = "TurnCount";
 	private const string PREF_MAX_COIN = "MaxCoin";
 	private const string PREF_TOTAL_COIN = "TotalCoin";

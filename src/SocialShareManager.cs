@@ -3,7 +3,7 @@ using UnityEngine;
 /// <summary>
 /// Opens each site's web share page in the browser.
 /// </summary>
-public static class SocialShareManager {
+static public class SocialShareManager {
 	/// <summary>
 	/// The game's page, which Facebook's sharer takes in place of text.
 	/// </summary>

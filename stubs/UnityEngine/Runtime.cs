@@ -26,9 +26,7 @@ namespace UnityEngine {
 	}
 
 	public enum TouchPhase {
-		Began,
-		Moved,
-		Ended
+		Moved
 	}
 
 	public struct Touch {

@@ -23,8 +23,6 @@ namespace UnityEngine {
 
 namespace UnityEngine.SocialPlatforms {
 	public enum TimeScope {
-		Today,
-		Week,
 		AllTime
 	}
 }
