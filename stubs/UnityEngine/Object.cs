@@ -45,7 +45,7 @@ namespace UnityEngine {
 		public Transform transform { get; private set; }
 		public bool activeSelf { get; internal set; }
 
-		public bool activeInHierarchy {
+		internal bool activeInHierarchy {
 			get { return activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
 		}
 
