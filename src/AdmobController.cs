@@ -41,9 +41,10 @@ public class AdmobController : SingletonBehavior<AdmobController>
 		// Shown only on device builds, when loaded, and on odd turn counts. Otherwise the callback
 		// runs at once, so play continues either way.
 		if(instance.pageView != null && Application.platform != RuntimePlatform.WindowsEditor && Application.platform != RuntimePlatform.OSXEditor && instance.pageView.IsLoaded() && GlobalController.turnCount % 2 == 1) {
-			// The callback waits until the ad closes. A fresh InterstitialAd is then loaded,
-			// because an interstitial is shown only once.
+			// The callback waits until the ad closes. The closed ad is then destroyed and a fresh
+			// InterstitialAd loaded, because an interstitial is shown only once.
 			instance.pageView.AdClosed += (object sender, EventArgs e) => {
+				instance.pageView.Destroy();
 				instance.LoadPageAd();
 				delegateFunction();
 			};

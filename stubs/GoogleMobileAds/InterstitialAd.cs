@@ -45,5 +45,13 @@ namespace GoogleMobileAds.Api {
 			if(AdClosed != null)
 				AdClosed(this, EventArgs.Empty);
 		}
+
+		public void Destroy() {
+			Console.WriteLine("Interstitial ad destroyed: " + adUnitId);
+			loaded = false;
+			AdLoaded = null;
+			AdFailedToLoad = null;
+			AdClosed = null;
+		}
 	}
 }
