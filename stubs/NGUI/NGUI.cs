@@ -58,7 +58,7 @@ public class BetterList<T> : List<T> {
 /// Lays its children out in a column, in the order of their names.
 /// </summary>
 public class UIGrid : MonoBehaviour {
-	public float cellHeight = 200f;
+	private float cellHeight = 200f;
 	public Action onReposition;
 
 	public void AddChild(Transform trans) {

@@ -84,7 +84,7 @@ namespace UnityEngine {
 	/// then rests on it; both objects get OnCollisionEnter2D once for that contact.
 	/// </summary>
 	public class Rigidbody2D : Component {
-		public Vector2 velocity;
+		private Vector2 velocity;
 		private BoxCollider2D restingOn;
 
 		internal void Fall(float deltaTime) {

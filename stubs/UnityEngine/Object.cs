@@ -111,7 +111,7 @@ namespace UnityEngine {
 	public class Transform : Component {
 		public Vector3 localPosition;
 		public Vector3 localScale = new Vector3(1f, 1f, 1f);
-		public Vector3 localEulerAngles;
+		private Vector3 localEulerAngles;
 		private Transform _parent;
 		private List<Transform> children = new List<Transform>();
 
