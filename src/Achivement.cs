@@ -183,7 +183,7 @@ public class MasterAchivement : Achivement {
 		}
 
 		// 50 coins are required to run 5 turns.
-		int progress = GetProgress () + (int)(100 / MASTER_TURNS);
+		int progress = GetProgress () + 100 / MASTER_TURNS;
 		ReportProgress (progress);
 	}
 }

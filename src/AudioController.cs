@@ -15,7 +15,7 @@ public class AudioController : SingletonBehavior<AudioController> {
 	
 	static public bool soundOn {
 		get{
-			return (bool)(PlayerPrefs.GetInt(PREF_SWITCH_SOUND, 1) == 1);
+			return PlayerPrefs.GetInt(PREF_SWITCH_SOUND, 1) == 1;
 		}
 		
 		protected set{
@@ -25,7 +25,7 @@ public class AudioController : SingletonBehavior<AudioController> {
 	
 	static public bool musicOn {
 		get{
-			return (bool)(PlayerPrefs.GetInt(PREF_SWITCH_MUSIC, 1) == 1);
+			return PlayerPrefs.GetInt(PREF_SWITCH_MUSIC, 1) == 1;
 		}
 		
 		protected set{

@@ -52,7 +52,7 @@ public class InGameNGUI : MonoBehaviour {
 		Vector3 halfScreen = new Vector3(Screen.width/2f, Screen.height/2f, 0);
 		Vector3 delta = viewPort - halfScreen;
 		// UI units per pixel, from the root's active height over the screen height.
-		float scrnRatio = (float)instance.uiRoot.GetComponent<UIRoot>().activeHeight/(float)Screen.height;
+		float scrnRatio = (float)instance.uiRoot.GetComponent<UIRoot>().activeHeight/Screen.height;
 		delta *= scrnRatio;
 		
 		TweenPosition tweenPos = instance.lblUp.GetComponent<TweenPosition>();
