@@ -17,11 +17,11 @@ public class CoinController : MonoBehaviour {
 	void OnCollisionEnter2D(Collision2D coll){
 		// Relies on coin objects carrying the "Coin" tag.
 		if(reportCoinCollision && coll.gameObject.tag == "Coin"){
-			CoinColiide();
+			CoinCollide();
 		}
 	}
 	
-	public void CoinColiide(){
+	public void CoinCollide(){
 		reportCoinCollision = false;
 		gm.CoinCollide(this);
 	}

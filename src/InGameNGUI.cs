@@ -43,14 +43,14 @@ public class InGameNGUI : MonoBehaviour {
 		instance.lblCoinCounter.GetComponent<UILabel>().text = text;
 	}
 	
-	static public void ShowLblUp(Vector3 wordPoint){
+	static public void ShowLblUp(Vector3 worldPoint){
 		if(instance == null)
 			return;
 		
 		// Converts the coin's screen offset from centre into UI root units for the floating label.
-		Vector3 viewPort = Camera.main.WorldToScreenPoint(wordPoint);
+		Vector3 screenPoint = Camera.main.WorldToScreenPoint(worldPoint);
 		Vector3 halfScreen = new Vector3(Screen.width/2f, Screen.height/2f, 0);
-		Vector3 delta = viewPort - halfScreen;
+		Vector3 delta = screenPoint - halfScreen;
 		// UI units per pixel, from the root's active height over the screen height.
 		float scrnRatio = (float)instance.uiRoot.GetComponent<UIRoot>().activeHeight/Screen.height;
 		delta *= scrnRatio;
