@@ -91,13 +91,13 @@ public class GameOverNGUI : MonoBehaviour {
 		int coins = GameManager.GetCoinThisTurn();
 		string spriteName = "StampNotBad";
 		// Below 20 is "not bad"; 20 to 34, 35 to 49 and 50 up give the higher stamps.
-		if(20 <= coins && coins < 35){
+		if(Achivement.BEGINNER_COIN <= coins && coins < Achivement.INTERMEDIATE_COIN){
 			spriteName = "StampGoodJob";
 		}
-		else if(35 <= coins && coins < 50){
+		else if(Achivement.INTERMEDIATE_COIN <= coins && coins < Achivement.EXPERT_COIN){
 			spriteName = "StampGreat";
 		}
-		else if(50 <= coins){
+		else if(Achivement.EXPERT_COIN <= coins){
 			spriteName = "StampExcellent";
 		}
 		spStamp.spriteName = spriteName;
@@ -190,9 +190,9 @@ public class GameOverNGUI : MonoBehaviour {
 	string GetHintText(){
 		string text = string.Empty;
 		int total = GlobalController.totalCoin;
-		// The hint counts down to 500 total coins.
-		if(total < 500){
-			text += (500 - total).ToString() + " coins to go!";
+		// The hint counts down to the house price in total coins.
+		if(total < Achivement.HOUSE_PRICE){
+			text += (Achivement.HOUSE_PRICE - total).ToString() + " coins to go!";
 		}
 		else{
 			text += "You already have a house!";
