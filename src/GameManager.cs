@@ -97,7 +97,7 @@ public class GameManager : MonoBehaviour {
 			// The controllement of dragging the coin
 			MoveCoin();
 			
-			// check if coins are below the 
+			// check if coins are below the screen
 			CheckCoinBelowScreen();
 		}
 	}

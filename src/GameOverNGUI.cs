@@ -1,11 +1,11 @@
 using UnityEngine;
 using System.Collections;
 
+/// <summary>
+/// Game-over screen; reads the turn result from GameManager, so that scene must still be
+/// loaded.
+/// </summary>
 public class GameOverNGUI : MonoBehaviour {
-	/// <summary>
-	/// Game-over screen; reads the turn result from GameManager, so that scene must still be
-	/// loaded.
-	/// </summary>
 	public UILabel LblCoinThisTurn, LblMaxCoin, LblToalCoin;
 	
 	public UISprite spStamp;
