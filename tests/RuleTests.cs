@@ -1,4 +1,4 @@
-// The rules and branches that the jobs rest on: achievement progress, the progress ring, the game-over screen, unloading.
+// The rules and branches that play rests on: achievement progress, the progress ring, the game-over screen, unloading.
 using UnityEngine;
 using Xunit;
 

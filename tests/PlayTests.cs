@@ -1,8 +1,8 @@
-// One test a job of the game, run through the example's scenes and the player.
+// One test for each part of play, run through the example's scenes and the player.
 using UnityEngine;
 using Xunit;
 
-public class JobTests : GameTest {
+public class PlayTests : GameTest {
 	[Fact]
 	public void LaunchLoadsGlobalOnceAndOpensStartScreen() {
 		Player.Load("Boot");
