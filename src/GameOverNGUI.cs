@@ -168,8 +168,7 @@ public class GameOverNGUI : MonoBehaviour {
 	
 	string GetShareText(){
 		string str = "I stack up {0} carrot coins, and I can stack up {1} carrot coins in 1 turn! #CoinsUp";
-	    string text = string.Format(str, GameManager.GetCoinThisTurn(), GlobalController.maxCoin);
-		return text;
+		return string.Format(str, GameManager.GetCoinThisTurn(), GlobalController.maxCoin);
 	}
 	
 	/// <summary>
